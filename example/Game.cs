@@ -128,9 +128,14 @@ public static class Game
     {
         if (!Hand)
             return $"{Engine.ActiveScene}: button {Button.GetComponent<Image>().sprite.name}";
-        var hand = Enumerable.Range(0, Hand.transform.childCount).Select(i => $"{i} {SpriteName(Hand.transform.GetChild(i))}");
-        return $"{Engine.ActiveScene}\nboard: {SpriteName(Board.transform.GetChild(0))}\nhand: {string.Join(", ", hand)}\n{Counter.text}";
+        var hand = HandCards().Select((name, i) => $"{i} {name}");
+        return $"{Engine.ActiveScene}\nboard: {BoardCard()}\nhand: {string.Join(", ", hand)}\n{Counter.text}";
     }
 
-    public static string SpriteName(Transform card) => card.GetComponent<Image>().sprite.name;
+    public static string BoardCard() => SpriteName(Board.transform.GetChild(0));
+
+    public static string[] HandCards() =>
+        Enumerable.Range(0, Hand.transform.childCount).Select(i => SpriteName(Hand.transform.GetChild(i))).ToArray();
+
+    private static string SpriteName(Transform card) => card.GetComponent<Image>().sprite.name;
 }

@@ -22,8 +22,6 @@ public class GameTests
 
     private static int Held => Game.Hand.transform.childCount;
 
-    private static string BoardCard => Game.SpriteName(Game.Board.transform.GetChild(0));
-
     [Fact]
     public void LoadingFillsTheDeckWithEachColourAndValueOnce()
     {
@@ -55,9 +53,8 @@ public class GameTests
         Load("Game scene");
 
         Assert.Equal(28, CardManager.allCards.Select(c => c.Logo.name).Distinct().Count());
-        Assert.Equal(CardManager.allCards.Take(6).Select(c => c.Logo.name),
-            Enumerable.Range(0, Held).Select(i => Game.SpriteName(Game.Hand.transform.GetChild(i))));
-        Assert.Equal(CardManager.allCards[27].Logo.name, BoardCard);
+        Assert.Equal(CardManager.allCards.Take(6).Select(c => c.Logo.name), Game.HandCards());
+        Assert.Equal(CardManager.allCards[27].Logo.name, Game.BoardCard());
         Assert.Equal(Counter + 8, Game.Counter.text);
     }
 
@@ -83,15 +80,15 @@ public class GameTests
         Load("Game scene", sorted: true);
 
         Game.Command("drag 0"); // Blue1 on Yellow7
-        Assert.Equal("Yellow7", BoardCard);
+        Assert.Equal("Yellow7", Game.BoardCard());
         Assert.Equal(6, Held);
-        Assert.Equal("Blue1", Game.SpriteName(Game.Hand.transform.GetChild(5)));
+        Assert.Equal("Blue1", Game.HandCards()[5]);
 
         Game.Command("deck");
         Game.Command("drag 6"); // Blue7 on Yellow7
-        Assert.Equal("Blue7", BoardCard);
+        Assert.Equal("Blue7", Game.BoardCard());
         Game.Command("drag 0"); // Blue2 on Blue7
-        Assert.Equal("Blue2", BoardCard);
+        Assert.Equal("Blue2", Game.BoardCard());
         Assert.Equal(1, Game.Board.transform.childCount);
         Assert.Equal(5, Held);
     }
