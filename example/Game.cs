@@ -100,6 +100,9 @@ public static class Game
             case "deck" when Deck:
                 Deck.GetComponent<IPointerDownHandler>().OnPointerDown(data);
                 break;
+            case "drag" when Board && words[1..] is ["board"]:
+                Drag(Board.transform.GetChild(0).gameObject, data);
+                break;
             case "drag" when Hand && words.Length == 2:
                 if (!int.TryParse(words[1], out int index) || index < 0 || index >= Hand.transform.childCount)
                     return $"There is no hand card {words[1]}.";
@@ -118,8 +121,9 @@ public static class Game
         card.GetComponent<IBeginDragHandler>().OnBeginDrag(data);
         data.position = new Vector2(Board.transform.position.x, Board.transform.position.y);
         card.GetComponent<IDragHandler>().OnDrag(data);
-        // The engine's raycast reaches the board only through a card that lets raycasts pass.
-        if (!card.GetComponent<CanvasGroup>().blocksRaycasts)
+        // The engine's raycast reaches the board through a card that lets raycasts pass, or from the
+        // board's own card, whose drop goes up to its parent.
+        if (!card.GetComponent<CanvasGroup>().blocksRaycasts || card.transform.parent == Board.transform)
             Board.GetComponent<IDropHandler>().OnDrop(data);
         card.GetComponent<IEndDragHandler>().OnEndDrag(data);
     }

@@ -102,12 +102,12 @@ namespace UnityEngine
 
         public Transform GetChild(int index) => _children[index];
 
-        /// <summary>Puts this last under parent; null makes it a root.</summary>
+        /// <summary>Puts this last under parent; null makes it a root. A destroyed object stays out of the scene.</summary>
         public void SetParent(Transform parent)
         {
             this.parent?._children.Remove(this);
-            this.parent = parent;
-            parent?._children.Add(this);
+            this.parent = gameObject ? parent : null;
+            this.parent?._children.Add(this);
         }
     }
 }
