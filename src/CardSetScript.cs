@@ -39,7 +39,8 @@ public class CardSetScript : MonoBehaviour, IDropHandler
         // Child 0 is the board card currently on top. It is the one the dropped card must match.
         CardLookScript cardInSet = _transform.GetChild(0).GetComponent<CardLookScript>();
 
-        if (draggableCard)
+        // A card already on the board is not dragged, so its drop plays nothing.
+        if (draggableCard && draggableCard.transform.parent != this._transform)
         {
             // A match needs the same colour or the same value. If neither matches, the card goes
             // back to its hand slot at drag end.
