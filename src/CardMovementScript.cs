@@ -61,10 +61,13 @@ public class CardMovementScript : MonoBehaviour, IBeginDragHandler, IEndDragHand
     /// </summary>
     public void OnEndDrag(PointerEventData eventData)
     {
-        // Устанавливаем родителя, как в начале перемещения
-        this.transform.SetParent(this._defaultParent);
-        // Before this line, the card goes back to _defaultParent. OnDrop may have changed that to
-        // the board, which is why a matched card stays there.
-        this._canvasGroup.blocksRaycasts = true;
+        if (_transform.parent.GetComponent<CardSetScript>() == null)
+        {
+            // Устанавливаем родителя, как в начале перемещения
+            this.transform.SetParent(this._defaultParent);
+            // Before this line, the card goes back to _defaultParent. OnDrop may have changed that to
+            // the board, which is why a matched card stays there.
+            this._canvasGroup.blocksRaycasts = true;
+        }
     }
 }

@@ -79,6 +79,8 @@ public class GameTests
     {
         Load("Game scene", sorted: true);
 
+        Game.Command("drag board"); // Yellow7 onto itself
+        Assert.Equal("Yellow7", Game.BoardCard());
         Game.Command("drag 0"); // Blue1 on Yellow7
         Assert.Equal("Yellow7", Game.BoardCard());
         Assert.Equal(6, Held);
