@@ -50,7 +50,7 @@ public class DeckScript : MonoBehaviour, IPointerDownHandler
     public void OnPointerDown(PointerEventData eventData)
     {
         // A card is dealt only while the hand has room.
-        if (_hand.HandFull()) {GiveCard(); }
+        if (_hand.HasRoom()) {GiveCard(); }
     }
 
     /// <summary>

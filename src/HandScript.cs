@@ -47,10 +47,9 @@ public class HandScript : MonoBehaviour
     /// <summary>
     /// Есть ли в руке место для ещё одной карты.
     /// </summary>
-    public bool HandFull()
+    public bool HasRoom()
     {
-        // This returns true when the hand has room, meaning fewer than _maxAmountCard cards are
-        // held.
+        // The hand has room while it holds fewer than _maxAmountCard cards.
         return  _occupancy < _maxAmountCard;
     }
 
