@@ -78,7 +78,5 @@ public class CardManagerScript : MonoBehaviour
             cards[i] = cards[n];
             cards[n] = tmp;
         }
-        CardManager.allCards = cards;
-        
     }
 }

@@ -22,7 +22,6 @@ public class DeckScript : MonoBehaviour, IPointerDownHandler
     {
         textMessage = "Осталось карт до завершения: ";
         _tCounter.text = textMessage;
-        _pool = new List<Card>();
         // _pool refers to the shared list itself, not to a copy, so it reflects the shuffle.
         _pool = CardManager.allCards;
         // With 28 cards, _counter is 27.
