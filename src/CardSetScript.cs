@@ -19,8 +19,7 @@ public class CardSetScript : MonoBehaviour, IDropHandler
         _transform = GetComponent<Transform>();
         // The board starts with the last card of the shuffled list. With 28 cards this is index
         // 27, which the deck never deals.
-        _upCardInd = CardManager.allCards.Count;
-        _upCardInd--;
+        _upCardInd = CardManager.allCards.Count - 1;
 
         _pool.Add(CardManager.allCards[_upCardInd]);
 
