@@ -14,7 +14,7 @@ public class DeckScript : MonoBehaviour, IPointerDownHandler
     [SerializeField] private Text _tCounter;
 
     private List<Card> _pool;
-    private int _counter;
+    private int _lastCardInd;
     private int _upCardInd;
     private string textMessage;
 
@@ -24,8 +24,8 @@ public class DeckScript : MonoBehaviour, IPointerDownHandler
         _tCounter.text = textMessage;
         // _pool refers to the shared list itself, not to a copy, so it reflects the shuffle.
         _pool = CardManager.allCards;
-        // With 28 cards, _counter is 27.
-        _counter = _pool.Count - 1;
+        // With 28 cards, _lastCardInd is 27.
+        _lastCardInd = _pool.Count - 1;
         _upCardInd = 0;
     }
 
@@ -33,14 +33,14 @@ public class DeckScript : MonoBehaviour, IPointerDownHandler
     {
         // The game is lost once half the deck has been dealt: (27 + 1) / 2 = 14 cards, including
         // the starting hand of 6.
-        if (_upCardInd == ((_counter + 1) / 2))
+        if (_upCardInd == ((_lastCardInd + 1) / 2))
         {
             CardManager.allCards.Clear();
             SceneManager.LoadScene("Lose scene");
         }
         // The counter shows how many cards remain before that limit. After the starting 6 it reads
         // 14 - 6 = 8.
-        _tCounter.text = textMessage + (((_counter + 1) / 2) - _upCardInd).ToString();
+        _tCounter.text = textMessage + (((_lastCardInd + 1) / 2) - _upCardInd).ToString();
     }
 
     /// <summary>
@@ -57,9 +57,9 @@ public class DeckScript : MonoBehaviour, IPointerDownHandler
     /// </summary>
     public void GiveCard()
     {
-        // The deal stops before index _counter, so the card shown on the board at the start is
+        // The deal stops before index _lastCardInd, so the card shown on the board at the start is
         // never dealt twice.
-        if (_upCardInd < _counter)
+        if (_upCardInd < _lastCardInd)
         {
             GameObject card = Instantiate(_cardPrefab, _hand.transform);
             card.GetComponent<CardLookScript>().SetCard(_upCardInd);
